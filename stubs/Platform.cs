@@ -1,6 +1,5 @@
 // Stand-in for the NinjaTrader 8 platform's namespaces that the scripts name: the ones
 // empty here hold nothing the scripts use. Resource holds the display names of parameters.
-using System;
 using System.Globalization;
 using System.Windows.Media;
 

@@ -8,11 +8,11 @@ using Xunit;
 // Each test drives the script as the platform does once a licence is granted.
 public class MomentumTests
 {
-	private static SELRABEXMomentum Run(int lookback, int smooth)
+	private static SELRABEXMomentum Run(int smooth)
 	{
 		SELRABEXMomentum indicator = new SELRABEXMomentum();
 		indicator.SetState(State.SetDefaults);
-		indicator.LengthScope = lookback;
+		indicator.LengthScope = 1;
 		indicator.LengthSmooth = smooth;
 		indicator.SetState(State.Configure);
 		indicator.SetState(State.DataLoaded);
@@ -43,7 +43,7 @@ public class MomentumTests
 	[InlineData(3, 16.8, -11.2875)]
 	public void MomentumFromBarLookback(int smooth, double second, double third)
 	{
-		SELRABEXMomentum indicator = Run(1, smooth);
+		SELRABEXMomentum indicator = Run(smooth);
 		Assert.Equal(0, indicator.Value[2]);
 		Assert.Equal(second, indicator.Value[1], 1e-9);
 		Assert.Equal(third, indicator.Value[0], 1e-9);
@@ -52,7 +52,7 @@ public class MomentumTests
 	[Fact]
 	public void NegativeBarsTakeNegativeColor()
 	{
-		SELRABEXMomentum indicator = Run(1, 1);
+		SELRABEXMomentum indicator = Run(1);
 		Assert.Null(indicator.PlotBrushes[0][2]);
 		Assert.Null(indicator.PlotBrushes[0][1]);
 		Assert.Same(indicator.NegativeColor, indicator.PlotBrushes[0][0]);
@@ -80,7 +80,7 @@ public class MomentumTests
 	[Fact]
 	public void BarDateIsYearMonthDay()
 	{
-		Assert.Equal(20260306, Run(1, 1).getBarDate());
+		Assert.Equal(20260306, Run(1).getBarDate());
 	}
 
 	[Fact]
@@ -108,6 +108,6 @@ public class MomentumTests
 		Assert.Contains(lines, l => l.EndsWith("#FFFF0000"));
 		Assert.Contains(lines, l => l.EndsWith("#FF32CD32"));
 		foreach (string[] f in lines.Select(l => l.Split(';')))
-			Assert.Equal(double.Parse(f[1]) < 0 ? "#FFFF0000" : "#FF32CD32", f[2].Trim());
+			Assert.Equal(double.Parse(f[1]) < 0 ? "#FFFF0000" : "#FF32CD32", f[2]);
 	}
 }
