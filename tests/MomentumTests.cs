@@ -37,10 +37,10 @@ public class MomentumTests
 		Assert.Equal(2, indicator.Plots[0].Width);
 	}
 
-	// Worked by hand: momentum 33.6 then -39.375; with Smooth 3 the EMA factor is 0.5.
+	// Worked by hand: momentum 33.6 then -39.375; with Smooth 3 the EMA starts at 33.6, factor 0.5.
 	[Theory]
 	[InlineData(1, 33.6, -39.375)]
-	[InlineData(3, 16.8, -11.2875)]
+	[InlineData(3, 33.6, -2.8875)]
 	public void MomentumFromBarLookback(int smooth, double second, double third)
 	{
 		SELRABEXMomentum indicator = Run(smooth);

@@ -169,7 +169,7 @@ namespace NinjaTrader.NinjaScript.Indicators
 			{
 				// Standard exponential smoothing. With LengthSmooth 6 the factor is 2/7, about
 				// 0.286.
-				momEma[0] = (CurrentBar == 0) ? momRaw[0] : momEma[1] + constantEma * (momRaw[0] - momEma[1]);
+				momEma[0] = (CurrentBar == LengthScope) ? momRaw[0] : momEma[1] + constantEma * (momRaw[0] - momEma[1]);
 				Value[0] = momEma[0];
 			}
 			else
