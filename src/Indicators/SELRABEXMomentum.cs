@@ -149,16 +149,13 @@ namespace NinjaTrader.NinjaScript.Indicators
 				// distance.
 				if (flPrevClose > 0)
 				{
-					double flPrice1 = flClose - flPrevClose;
 					// Dividing by the average range makes the value comparable across instruments
 					// with different price scales.
-					double flMom = flRatio * flPrice1/atrAvg[0];
+					double flMom = flRatio * (flClose - flPrevClose)/atrAvg[0];
 					
-					double flMomSmooth = flMom;
 					// Older bars count less, by 1/sqrt(k): the first bar has weight 1, and the
 					// fourth bar back has weight 0.5.
-					double flMomNorm = flMomSmooth/Math.Sqrt(iIdx+1);
-					flSum += flMomNorm;
+					flSum += flMom/Math.Sqrt(iIdx+1);
 								}
 			}
 			
