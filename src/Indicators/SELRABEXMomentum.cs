@@ -70,7 +70,7 @@ namespace NinjaTrader.NinjaScript.Indicators
 				#region Configure code	
 				// this routine is called after indicator properties are set by the user, but before any data is processed
 				// set local variables based on user specified NinjaTrader.NinjaScript.NinjaScriptPropertyAttribute properties
-				constantEma = (double)2 / (1 + LengthSmooth); // note that the division must be computed as a real numer
+				constantEma = 2.0 / (1 + LengthSmooth); // note that the division must be computed as a real numer
 					
 				// create a bolder line than default
 				Plots[0].Width = 2;
