@@ -156,12 +156,12 @@ namespace NinjaTrader.NinjaScript.Indicators
 					// Older bars count less, by 1/sqrt(k): the first bar has weight 1, and the
 					// fourth bar back has weight 0.5.
 					flSum += flMom/Math.Sqrt(iIdx+1);
-								}
+				}
 			}
 			
 			momRaw[0] = flSum;
 			
-			// check if any smoothing is needed, since lengthEma is 1 just do raw plot
+			// check if any smoothing is needed, when LengthSmooth is 1 just do raw plot
 			if (LengthSmooth > 1)
 			{
 				// Standard exponential smoothing. With LengthSmooth 6 the factor is 2/7, about
